@@ -63,8 +63,12 @@ public partial class RMScript : RandomMap
 		SetTriggerEffectParam("ProtoUnit", strUnit, false);
 	}
 	
-	public void TriggerEffect_ModifyUnit()
+	public void TriggerEffect_ModifyUnit(int unitID, ModifyProtoUnitFields field, float delta)
 	{
+		AddTriggerEffect("Modify Unit");
+		SetTriggerEffectParamUnit("SrcObject", unitID, false);
+		SetTriggerEffectParamInt("Field", (int)field, false);
+		SetTriggerEffectParamFloat("Delta", delta, false);
 	}
 	
 	public void TriggerEffect_ModifyProtounit(int playerID, string strUnit, ModifyProtoUnitFields field, float delta)
@@ -101,7 +105,7 @@ public partial class RMScript : RandomMap
 	
 	public void TriggerEffect_PlayerDestroyAllUnits(int playerID)
 	{
-		AddTriggerEffect("Player Destroy All Buildings");
+		AddTriggerEffect("Player Destroy All Units");
 		SetTriggerEffectParamInt("Player", playerID, false);
 	}
 
