@@ -350,11 +350,11 @@ public partial class RMScript : RandomMap
 		// map setup
 		//==============================================================================
 		
-		int playerTiles = (int)(2*System.Math.Sqrt(m_PlayerTiles));
+		int mapSideLength = (int)(2*System.Math.Sqrt(m_PlayerTiles));
 		// The side length is 2 * sqrt(m_PlayerTiles); for example, 10000 tiles gives a 200m x 200m
 		// map.
-		Info("Map size=" + playerTiles + "m x " + playerTiles + "m");
-		SetMapSize(playerTiles, playerTiles);
+		Info("Map size=" + mapSideLength + "m x " + mapSideLength + "m");
+		SetMapSize(mapSideLength, mapSideLength);
 		GetTerrain(m_DefaultTerrain);
 		// The whole map starts as water, so every piece of land below has to be built up as an
 		// area.
@@ -447,7 +447,7 @@ public partial class RMScript : RandomMap
 		PlacePlayersCircular(0.30f, 0.30f, 0.0f);
 		
 		// This is a fraction of the map, shared by every player island.
-		float areaSizeHttp = 0.045f;
+		float playerIslandSize = 0.045f;
 		int playerPosition = 1;
 		
 		//==============================================================================
@@ -460,7 +460,7 @@ public partial class RMScript : RandomMap
 				
 				Area playerIsland = new Area("Player"+playerPosition);
 				playerIsland.SetAsPlayersArea(i);
-				playerIsland.SetSize(areaSizeHttp, areaSizeHttp);
+				playerIsland.SetSize(playerIslandSize, playerIslandSize);
 				playerIsland.AddToClass(classPlayer);
 				playerIsland.AddToClass(classPlayerIsland);
 				playerIsland.SetBaseHeight(4.0f);
@@ -777,9 +777,9 @@ public partial class RMScript : RandomMap
 		SetStatusText("", 0.89f);
 		
 		// Berry bush.
-		int numTree = -1;
+		int numBerry = -1;
 		ObjectDef berryObj = new ObjectDef("BerryBush");
-		numTree=3 * m_MapSizeMultiplier;
+		numBerry=3 * m_MapSizeMultiplier;
 		// Each placement holds four bushes within 3m of each other.
 		berryObj.AddItem("BerryBush", 4, 3.0f);
 		berryObj.SetMinDistance(0);
@@ -790,8 +790,8 @@ public partial class RMScript : RandomMap
 		berryObj.AddConstraint(berryShadowConstraint);
 		berryObj.AddConstraint(avoidPlayer);		
 		berryObj.AddConstraint(questTargetConstraint);
-		// numTree is the number of berry groups, 3 per size multiplier.
-		berryObj.PlaceAtLoc(0, 0.50f, 0.50f, numTree);
+		// numBerry is the number of berry groups, 3 per size multiplier.
+		berryObj.PlaceAtLoc(0, 0.50f, 0.50f, numBerry);
 		
 		//==============================================================================
 		// straggler tree
